@@ -1,0 +1,22 @@
+using System.Security.Cryptography;
+using System.Windows;
+using Awesomium.Core;
+using Awesomium.Windows.Controls;
+using Mosaic.Base.Js;
+using Mosaic.Base.Model;
+using System.Windows.Interop;
+
+using mshtml;
+
+namespace Mosaic.Core
+{
+	/// <summary>
+	/// Kind of widget content: native control, hosted web page, or generated.
+	/// </summary>
+	public enum WidgetType
+	{
+		Native,
+		Html,
+		Generated
+	}
+}
