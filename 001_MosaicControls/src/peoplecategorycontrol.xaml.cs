@@ -7,8 +7,7 @@ namespace Mosaic.Controls
     {
         public char Title
         {
-            // Throws until a title is set, since TitleBlock starts empty.
-            get { return TitleBlock.Text[0]; }
+            get { return TitleBlock.Text.Length == 0 ? '\0' : TitleBlock.Text[0]; }
             set { TitleBlock.Text = value.ToString(); }
         }
         public PeopleCategoryControl()

@@ -1,4 +1,3 @@
-using Mosaic.ClassLibrary;
 using System.Windows.Controls;
 
 namespace Mosaic.Core

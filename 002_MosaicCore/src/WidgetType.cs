@@ -1,9 +1,5 @@
 using System.Security.Cryptography;
 using System.Windows;
-using Awesomium.Core;
-using Awesomium.Windows.Controls;
-using Mosaic.Base.Js;
-using Mosaic.Base.Model;
 using System.Windows.Interop;
 
 using mshtml;
