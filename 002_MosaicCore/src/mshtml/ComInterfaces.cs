@@ -24,6 +24,7 @@ public interface HTMLDocumentEvents2_Event
 }
 [ComImport]
 [Guid("3050F32D-98B5-11CF-BB82-00AA00BDCE0B")]
+[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 [TypeIdentifier]
 public interface IHTMLEventObj
 {
