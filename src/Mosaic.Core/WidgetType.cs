@@ -1,9 +1,3 @@
-using System.Security.Cryptography;
-using System.Windows;
-using System.Windows.Interop;
-
-using mshtml;
-
 namespace Mosaic.Core
 {
 	/// <summary>
